@@ -21,6 +21,8 @@ using GraphLib.Axis;
 using GraphLib.Series;
 using GraphLib.Marker;
 using GraphLib.Figure;
+using AxisX = GraphLib.Axis.AxisX;
+using AxisY = GraphLib.Axis.AxisY;
 
 namespace GraphLib
 {
@@ -93,11 +95,11 @@ namespace GraphLib
             _chart.Title.Angle = newValue.Angle;
             _chart.Title.Visible = newValue.Visible;
             _chart.Title.Text = newValue.Text == null ? "" : newValue.Text;
-            _chart.Title.Align = newValue.Alignment;
+            _chart.Title.Align = (Arction.WinForms.Charting.ChartTitleAlignment)newValue.Alignment;
             _chart.Title.Offset.X = newValue.OffsetX;
             _chart.Title.Offset.Y = newValue.OffsetY;
             _chart.Title.MouseInteraction = newValue.MouseInteraction;
-            _chart.Title.MouseHighlight = newValue.MouseHighlight;
+            _chart.Title.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue.MouseHighlight;
             _chart.Title.MoveByMouse = newValue.MoveByMouse;
             EndUpdate();
         }

@@ -1016,7 +1016,7 @@ namespace GraphLib.Axis
             if (_axis != null)
             {
                 BeginUpdate();
-                _axis.MouseHighlight = newValue;
+                _axis.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
         }
@@ -1068,7 +1068,7 @@ namespace GraphLib.Axis
             if (_axis != null)
             {
                 BeginUpdate();
-                _axis.ScaleType = newValue;
+                _axis.ScaleType = (Arction.WinForms.Charting.ScaleType)newValue;
                 EndUpdate();
             }
         }
@@ -1167,7 +1167,7 @@ namespace GraphLib.Axis
             if (_axis != null)
             {
                 BeginUpdate();
-                _axis.LogLabelsType = newValue;
+                _axis.LogLabelsType = (Arction.WinForms.Charting.LogLabelsType)newValue;
                 EndUpdate();
             }
         }

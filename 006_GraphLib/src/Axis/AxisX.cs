@@ -348,7 +348,7 @@ namespace GraphLib.Axis
                 Visible = Visible,
 
                 MouseInteraction = MouseInteraction,
-                MouseHighlight = MouseHighlight,
+                MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight,
                 MouseScaling = MouseScaling,
                 MouseScrolling = MouseScrolling,
 

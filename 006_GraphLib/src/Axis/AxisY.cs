@@ -4,6 +4,7 @@ using GraphLib.Common;
 
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
+using AlignmentHorizontal = Arction.WinForms.Charting.AlignmentHorizontal;
 
 namespace GraphLib.Axis
 {
@@ -407,7 +408,7 @@ namespace GraphLib.Axis
             ret.Visible = Visible;
 
             ret.MouseInteraction = MouseInteraction;
-            ret.MouseHighlight = MouseHighlight;
+            ret.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
             ret.MouseScaling = MouseScaling;
             ret.MouseScrolling = MouseScrolling;
 
@@ -418,9 +419,9 @@ namespace GraphLib.Axis
             ret.ValueType = AxisValueType.Number;
 
             // Log
-            ret.ScaleType = ScaleType;
+            ret.ScaleType = (Arction.WinForms.Charting.ScaleType)ScaleType;
             ret.LogBase = LogBase;
-            ret.LogLabelsType = LogLabelsType;
+            ret.LogLabelsType = (Arction.WinForms.Charting.LogLabelsType)LogLabelsType;
             ret.LogZeroClamp = LogZeroClamp;
 
             // Order on changing these properties is significant

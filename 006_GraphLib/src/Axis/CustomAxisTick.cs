@@ -165,7 +165,7 @@ namespace GraphLib.Axis
         /// </summary>
         internal void AddToAxis(IAxis axis)
         {
-            if (axis == null || ((Common.AxisBase)axis).LCObject() == null)
+            if (axis == null || ((AxisBase)axis).LCObject() == null)
                 return;
 
             if (Parent != null)
@@ -200,7 +200,7 @@ namespace GraphLib.Axis
         /// </summary>
         internal void RemoveFromAxis(IAxis axis)
         {
-            if (axis == null || ((Common.AxisBase)axis).LCObject() == null)
+            if (axis == null || ((AxisBase)axis).LCObject() == null)
                 return;
 
             Arction.WinForms.Charting.Axes.AxisBase parentAxis = AxisParant();
@@ -234,7 +234,7 @@ namespace GraphLib.Axis
             if (Parent == null)
                 return;
 
-            Common.AxisBaseXY axisXY = Parent as Common.AxisBaseXY;
+            AxisBaseXY axisXY = Parent as AxisBaseXY;
             if (axisXY != null)
             {
                 axisXY.Parent.BeginUpdate();
@@ -247,7 +247,7 @@ namespace GraphLib.Axis
             if (Parent == null)
                 return;
 
-            Common.AxisBaseXY axisXY = Parent as Common.AxisBaseXY;
+            AxisBaseXY axisXY = Parent as AxisBaseXY;
             if (axisXY != null)
             {
                 axisXY.Parent.EndUpdate();
@@ -261,7 +261,7 @@ namespace GraphLib.Axis
         private Arction.WinForms.Charting.Axes.AxisBase AxisParant()
         {
             Arction.WinForms.Charting.Axes.AxisBase axisBase = null;
-            Common.AxisBaseXY axisXY = Parent as Common.AxisBaseXY;
+            AxisBaseXY axisXY = Parent as AxisBaseXY;
             if (axisXY != null)
             {
                 axisBase = (Arction.WinForms.Charting.Axes.AxisBase)axisXY.LCObject();

@@ -34,7 +34,7 @@ namespace GraphLib.Common
             style.Width = (float)linestyle.Width;
             // The pattern is cast by number, so the library's pattern enum must keep the same
             // numeric values as LinePattern.
-            style.Pattern = (LinePattern)linestyle.Pattern;
+            style.Pattern = (Arction.WinForms.Charting.LinePattern)linestyle.Pattern;
             style.PatternScale = linestyle.PatternScale;
             return style;
         }
@@ -61,7 +61,7 @@ namespace GraphLib.Common
                 result = new PointShapeStyle()
                 {
                     Antialiasing = pointstyle.Width > 1,
-                    Shape = (Shape)Enum.Parse(typeof(Shape), pointstyle.Shape.ToString()),
+                    Shape = (Arction.WinForms.Charting.Shape)Enum.Parse(typeof(Arction.WinForms.Charting.Shape), pointstyle.Shape.ToString()),
                     Width = (float)pointstyle.Width,
                     Height = (float)pointstyle.Height,
                     GradientFill = 0,
@@ -76,7 +76,7 @@ namespace GraphLib.Common
                 result = new PointShapeStyle()
                 {
                     Antialiasing = pointstyle.Width > 1,
-                    Shape = (Shape)Enum.Parse(typeof(Shape), pointstyle.Shape.ToString()),
+                    Shape = (Arction.WinForms.Charting.Shape)Enum.Parse(typeof(Arction.WinForms.Charting.Shape), pointstyle.Shape.ToString()),
                     Width = (float)pointstyle.Width,
                     Height = (float)pointstyle.Height,
                     GradientFill = 0,
@@ -141,8 +141,8 @@ namespace GraphLib.Common
                 Visible = textstyle.Visible,
                 Text = (textstyle.Text == null) ? "" : textstyle.Text,
 
-                HorizontalAlign = textstyle.HorizontalAlignment,
-                VerticalAlign = textstyle.VerticalAlignment,
+                HorizontalAlign = (Arction.WinForms.Charting.AlignmentHorizontal)textstyle.HorizontalAlignment,
+                VerticalAlign = (Arction.WinForms.Charting.AlignmentVertical)textstyle.VerticalAlignment,
 
                 MouseInteraction = false
             };
@@ -161,8 +161,8 @@ namespace GraphLib.Common
                 Font = ConvertFontStyle(textstyle.Font),
                 Visible = textstyle.Visible,
 
-                HorizAlign = textstyle.HorizontalAlignment,
-                VerticalAlign = textstyle.VerticalAlignment,
+                HorizAlign = (Arction.WinForms.Charting.AlignmentHorizontal)textstyle.HorizontalAlignment,
+                VerticalAlign = (Arction.WinForms.Charting.AlignmentVertical)textstyle.VerticalAlignment,
 
                 Shadow = new TextShadow()
                 {
@@ -186,8 +186,8 @@ namespace GraphLib.Common
                 Visible = titlestyle.Visible,
                 Text = (titlestyle.Text == null) ? "" : titlestyle.Text,
 
-                HorizontalAlign = titlestyle.HorizontalAlignment,
-                VerticalAlign = titlestyle.VerticalAlignment,
+                HorizontalAlign = (Arction.WinForms.Charting.AlignmentHorizontal)titlestyle.HorizontalAlignment,
+                VerticalAlign = (Arction.WinForms.Charting.AlignmentVertical)titlestyle.VerticalAlignment,
                 Offset = new PointIntXY(titlestyle.OffsetX, titlestyle.OffsetY),
 
                 MouseInteraction = false
@@ -212,14 +212,14 @@ namespace GraphLib.Common
                 Visible = axistitlestyle.Visible,
                 Text = (axistitlestyle.Text == null) ? "" : axistitlestyle.Text,
 
-                HorizontalAlign = axistitlestyle.HorizontalAlignment,
-                VerticalAlign = axistitlestyle.VerticalAlignment,
+                HorizontalAlign = (Arction.WinForms.Charting.XAxisTitleAlignmentHorizontal)axistitlestyle.HorizontalAlignment,
+                VerticalAlign = (Arction.WinForms.Charting.XAxisTitleAlignmentVertical)axistitlestyle.VerticalAlignment,
 
                 AlignToValue = axistitlestyle.AlignToValue,
                 DistanceToAxis = axistitlestyle.DistanceToAxis,
 
                 MouseInteraction = axistitlestyle.MouseInteraction,
-                MouseHighlight = axistitlestyle.MouseHighlight,
+                MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)axistitlestyle.MouseHighlight,
                 MoveByMouse = axistitlestyle.MoveByMouse
             };
             // The clamp runs after the object initializer because the alignment is first copied by
@@ -251,14 +251,14 @@ namespace GraphLib.Common
             toaxistitlestyle.Visible = fraxistitlestyle.Visible;
             toaxistitlestyle.Text = (fraxistitlestyle.Text == null) ? "" : fraxistitlestyle.Text;
 
-            toaxistitlestyle.HorizontalAlign = fraxistitlestyle.HorizontalAlignment;
-            toaxistitlestyle.VerticalAlign = fraxistitlestyle.VerticalAlignment;
+            toaxistitlestyle.HorizontalAlign = (Arction.WinForms.Charting.XAxisTitleAlignmentHorizontal)fraxistitlestyle.HorizontalAlignment;
+            toaxistitlestyle.VerticalAlign = (Arction.WinForms.Charting.XAxisTitleAlignmentVertical)fraxistitlestyle.VerticalAlignment;
 
             toaxistitlestyle.AlignToValue = fraxistitlestyle.AlignToValue;
             toaxistitlestyle.DistanceToAxis = fraxistitlestyle.DistanceToAxis;
 
             toaxistitlestyle.MouseInteraction = fraxistitlestyle.MouseInteraction;
-            toaxistitlestyle.MouseHighlight = fraxistitlestyle.MouseHighlight;
+            toaxistitlestyle.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)fraxistitlestyle.MouseHighlight;
             toaxistitlestyle.MoveByMouse = fraxistitlestyle.MoveByMouse;
 
             // A horizontal alignment above 4 is replaced by 4, just as in the overload that
@@ -285,14 +285,14 @@ namespace GraphLib.Common
                 Visible = axistitlestyle.Visible,
                 Text = (axistitlestyle.Text == null) ? "" : axistitlestyle.Text,
 
-                HorizontalAlign = axistitlestyle.HorizontalAlignment,
-                VerticalAlign = axistitlestyle.VerticalAlignment,
+                HorizontalAlign = (Arction.WinForms.Charting.YAxisTitleAlignmentHorizontal)axistitlestyle.HorizontalAlignment,
+                VerticalAlign = (Arction.WinForms.Charting.YAxisTitleAlignmentVertical)axistitlestyle.VerticalAlignment,
 
                 AlignToValue = axistitlestyle.AlignToValue,
                 DistanceToAxis = axistitlestyle.DistanceToAxis,
 
                 MouseInteraction = axistitlestyle.MouseInteraction,
-                MouseHighlight = axistitlestyle.MouseHighlight,
+                MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)axistitlestyle.MouseHighlight,
                 MoveByMouse = axistitlestyle.MoveByMouse
             };
             // A vertical alignment above 4 is replaced by 4. The horizontal alignment is copied
@@ -320,14 +320,14 @@ namespace GraphLib.Common
             toaxistitlestyle.Visible = fraxistitlestyle.Visible;
             toaxistitlestyle.Text = (fraxistitlestyle.Text == null) ? "" : fraxistitlestyle.Text;
 
-            toaxistitlestyle.HorizontalAlign = fraxistitlestyle.HorizontalAlignment;
-            toaxistitlestyle.VerticalAlign = fraxistitlestyle.VerticalAlignment;
+            toaxistitlestyle.HorizontalAlign = (Arction.WinForms.Charting.YAxisTitleAlignmentHorizontal)fraxistitlestyle.HorizontalAlignment;
+            toaxistitlestyle.VerticalAlign = (Arction.WinForms.Charting.YAxisTitleAlignmentVertical)fraxistitlestyle.VerticalAlignment;
 
             toaxistitlestyle.AlignToValue = fraxistitlestyle.AlignToValue;
             toaxistitlestyle.DistanceToAxis = fraxistitlestyle.DistanceToAxis;
 
             toaxistitlestyle.MouseInteraction = fraxistitlestyle.MouseInteraction;
-            toaxistitlestyle.MouseHighlight = fraxistitlestyle.MouseHighlight;
+            toaxistitlestyle.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)fraxistitlestyle.MouseHighlight;
             toaxistitlestyle.MoveByMouse = fraxistitlestyle.MoveByMouse;
 
             // This is the same vertical clamp as in the returning overload, applied to the
@@ -349,7 +349,7 @@ namespace GraphLib.Common
             Arction.WinForms.Charting.GridOptions style = new Arction.WinForms.Charting.GridOptions()
             {
                 Color = gridoptions.Color,
-                Pattern = gridoptions.Pattern,
+                Pattern = (Arction.WinForms.Charting.LinePattern)gridoptions.Pattern,
                 PatternScale = gridoptions.PatternScale,
                 Visible = gridoptions.Visible
             };

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
 using System.ComponentModel;
 using Arction.WinForms.Charting.Annotations;
 
@@ -220,7 +219,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
-                _figure.ArrowStyleBegin = newValue;
+                _figure.ArrowStyleBegin = (Arction.WinForms.Charting.Annotations.ArrowStyle)newValue;
                 EndUpdate();
             }
         }
@@ -263,7 +262,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
-                _figure.ArrowStyleEnd = newValue;
+                _figure.ArrowStyleEnd = (Arction.WinForms.Charting.Annotations.ArrowStyle)newValue;
                 EndUpdate();
             }
         }
@@ -526,7 +525,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
-                _figure.MouseHighlight = newValue;
+                _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -595,14 +594,14 @@ namespace GraphLib.Figure
                 AnchorAdjustByMouse = false,
                 ResizeByMouse = false,
                 ArrowLineStyle = Common.Util.ConvertLineStyle(this.LineStyle),
-                ArrowStyleEnd = this.ArrowStyleEnd,
-                ArrowStyleBegin = this.ArrowStyleBegin,
+                ArrowStyleEnd = (Arction.WinForms.Charting.Annotations.ArrowStyle)this.ArrowStyleEnd,
+                ArrowStyleBegin = (Arction.WinForms.Charting.Annotations.ArrowStyle)this.ArrowStyleBegin,
                 Anchor = new Arction.WinForms.Charting.PointFloatXY(float.MinValue, float.MinValue),
                 LocationAxisValues = new Arction.WinForms.Charting.PointDoubleXY(XBegin, YBegin),
                 TargetAxisValues = new Arction.WinForms.Charting.PointDoubleXY(XEnd, YEnd),
                 Visible = this.Visible,
                 MouseInteraction = this.MouseInteraction,
-                MouseHighlight = this.MouseHighlight,
+                MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)this.MouseHighlight,
                 MoveByMouse = this.ResizeByMouse,
                 TargetMoveByMouse = this.ResizeByMouse
 

@@ -104,7 +104,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 this.BeginUpdate();
-                _figure.MouseHighlight = newValue;
+                _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 this.EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -553,7 +553,7 @@ namespace GraphLib.Figure
             _figure.ClipInsideGraph = ClipInsideGraph;
             _figure.Visible = Visible;
             _figure.MouseInteraction = MouseInteraction;
-            _figure.MouseHighlight = MouseHighlight;
+            _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
             _figure.MoveByMouse = MoveByMouse;
 
         }
@@ -776,20 +776,20 @@ namespace GraphLib.Figure
         protected void GetXYValues(ref double xvalue, ref double yvalue)
         {
             // Fills the data point the marker sits on: the bound axis gets Value, the other axis
-            // gets its minimum or maximum. For an X-bound mark, X axis Location Min gives the Y
+            // gets its minimum or maximum. For an X-bound mark, an X axis at the bottom gives the Y
             // axis minimum, otherwise its maximum; for example Value 3 with Y range 0 to 10 gives
             // (3, 0) or (3, 10).
             switch (Binding)
             {
                 case AxisBinding.XAxis:
                     xvalue = Value;
-                    if ((XAxis.Location == ValueAxisLocation.Min))
+                    if ((XAxis.Location == GraphLib.Axis.AxisXLocation.Bottom))
                         yvalue = YAxis.Minimum;
                     else
                         yvalue = YAxis.Maximum;
                     break;
                 case AxisBinding.YAxis:
-                    if ((YAxis.Location == ValueAxisLocation.Min))
+                    if ((YAxis.Location == GraphLib.Axis.AxisYLocation.Left))
                         xvalue = XAxis.Minimum;
                     else
                         xvalue = XAxis.Maximum;

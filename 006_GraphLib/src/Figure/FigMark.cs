@@ -2,6 +2,7 @@ using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.EventMarkers;
 using GraphLib.Common;
+using MouseOverHighlight = GraphLib.Common.MouseOverHighlight;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -73,7 +74,7 @@ namespace GraphLib.Figure
 			if (_figure != null)
 			{
 				BeginUpdate();
-				_figure.MouseHighlight = newValue;
+				_figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
 				EndUpdate();
 			}
 			base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -429,7 +430,7 @@ namespace GraphLib.Figure
 			marker.ClipInsideGraph = ClipInsideGraph;
 			marker.Visible = Visible;
 			marker.MouseInteraction = MouseInteraction;
-			marker.MouseHighlight = MouseHighlight;
+			marker.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
 			marker.MoveByMouse = MoveByMouse;
 			this._figure = marker;
 		}

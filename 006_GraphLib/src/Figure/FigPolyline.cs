@@ -98,7 +98,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
-                _figure.MouseHighlight = newValue;
+                _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -352,7 +352,7 @@ namespace GraphLib.Figure
             _figure.LineStyle      = Util.ConvertLineStyle(LineStyle);
             _figure.Visible        = this.Visible;
             _figure.MouseInteraction = this.MouseInteraction;
-            _figure.MouseHighlight = this.MouseHighlight;
+            _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)this.MouseHighlight;
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
-                _figure.MouseHighlight = newValue;
+                _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -717,7 +717,7 @@ namespace GraphLib.Figure
             annotationXY.LocationAxisValues = new PointDoubleXY((XLeft + XRight) / 2, (YBottom + YTop) / 2);
             annotationXY.Visible = Visible;
             annotationXY.MouseInteraction = MouseInteraction;
-            annotationXY.MouseHighlight = MouseHighlight;
+            annotationXY.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
             annotationXY.MoveByMouse = MoveByMouse;
             annotationXY.ResizeByMouse = ResizeByMouse;
             annotationXY.RotateByMouse = RotateByMouse;

@@ -6,6 +6,8 @@ using GraphLib.Common;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.EventMarkers;
+using MouseOverHighlight = GraphLib.Common.MouseOverHighlight;
+using Shape = Arction.WinForms.Charting.Shape;
 
 namespace GraphLib.Figure
 {
@@ -76,7 +78,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
-                _figure.MouseHighlight = newValue;
+                _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -424,7 +426,7 @@ namespace GraphLib.Figure
             _figure.ClipInsideGraph = ClipInsideGraph;
             _figure.Visible = Visible;
             _figure.MouseInteraction = MouseInteraction;
-            _figure.MouseHighlight = MouseHighlight;
+            _figure.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
             _figure.MoveByMouse = MoveByMouse;
         }
         #endregion

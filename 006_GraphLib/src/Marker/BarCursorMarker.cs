@@ -11,6 +11,9 @@ using GraphLib.Series;
 using Arction.WinForms.Charting.Annotations;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.Views.ViewXY;
+using LineStyle = Arction.WinForms.Charting.LineStyle;
+using LinePattern = Arction.WinForms.Charting.LinePattern;
+using Shape = GraphLib.Common.Shape;
 
 namespace GraphLib.Marker
 {

@@ -97,7 +97,7 @@ namespace GraphLib.Marker
             if (_marker != null)
             {
                 BeginUpdate();
-                _marker.MouseHighlight = newValue;
+                _marker.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
 
@@ -290,7 +290,7 @@ namespace GraphLib.Marker
             if (_marker != null)
             {
                 BeginUpdate();
-                _marker.Label = newValue.ConvertTextStyleEvent();
+                _marker.Label = Util.ConvertTextStyleEvent(newValue);
                 EndUpdate();
             }
         }
@@ -339,7 +339,7 @@ namespace GraphLib.Marker
             if (_marker != null)
             {
                 BeginUpdate();
-                _marker.Symbol = newValue.ConvertPointStyle();
+                _marker.Symbol = Util.ConvertPointStyle(newValue);
                 EndUpdate();
             }
         }
@@ -494,11 +494,11 @@ namespace GraphLib.Marker
             PointLineSeriesBase pointSeries = (PointLineSeriesBase)((SeriesBase)series).LCObject();
             FixedMarker fixedMarker = this;
             SeriesEventMarker marker = new SeriesEventMarker(pointSeries);
-            marker.Label = Label.ConvertTextStyleEvent();
-            marker.Symbol = Symbol.ConvertPointStyle();
+            marker.Label = Util.ConvertTextStyleEvent(Label);
+            marker.Symbol = Util.ConvertPointStyle(Symbol);
             marker.Visible = Visible;
             marker.MouseInteraction = MouseInteraction;
-            marker.MouseHighlight = MouseHighlight;
+            marker.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
             marker.MoveByMouse = MoveByMouse;
             marker.Offset = new PointIntXY(OffsetX, OffsetY);
             marker.XValue = XValue;

@@ -8,6 +8,7 @@ using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.EventMarkers;
 using GraphLib.Common;
 using GraphLib.Series;
+using HighLowSeries = GraphLib.Series.HighLowSeries;
 
 namespace GraphLib.Marker
 {
@@ -70,7 +71,7 @@ namespace GraphLib.Marker
             if (this._marker != null)
             {
                 this.BeginUpdate();
-                this._marker.MouseHighlight = newValue;
+                this._marker.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 this.EndUpdate();
             }
 
@@ -511,7 +512,7 @@ namespace GraphLib.Marker
             marker.VerticalPosition = SeriesEventMarkerVerticalPosition.TrackSeries;
             marker.Visible = this.Visible;
             marker.MouseInteraction = this.MouseInteraction;
-            marker.MouseHighlight = this.MouseHighlight;
+            marker.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)this.MouseHighlight;
             marker.MoveByMouse = this.MoveByMouse;
             marker.Offset = new PointIntXY(this.OffsetX, this.OffsetY);
             self._marker = marker;

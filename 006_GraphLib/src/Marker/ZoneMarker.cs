@@ -8,6 +8,7 @@ using GraphLib.Series;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
+using MouseOverHighlight = GraphLib.Common.MouseOverHighlight;
 
 namespace GraphLib.Marker
 {
@@ -121,7 +122,7 @@ namespace GraphLib.Marker
 			if (_marker1 != null)
 			{
 				BeginUpdate();
-				_marker1.MouseHighlight = newValue;
+				_marker1.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
 				EndUpdate();
 			}
 			base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -860,7 +861,7 @@ namespace GraphLib.Marker
 			_marker1.Title = Util.ConvertTitleStyle(Title);
 			_marker1.Visible = Visible;
 			_marker1.MouseInteraction = MouseInteraction;
-			_marker1.MouseHighlight = MouseHighlight;
+			_marker1.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
 			_marker1.MoveByMouse = MoveByMouse;
 			_marker1.MouseResize = ResizeByMouse;
 			_marker1.BorderColor = (Border.Visible) ? (Border.Color) : (System.Drawing.Color.Transparent);

@@ -114,7 +114,7 @@ namespace GraphLib.Marker
             if (_marker1 != null)
             {
                 BeginUpdate();
-                _marker1.MouseHighlight = newValue;
+                _marker1.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -906,7 +906,7 @@ namespace GraphLib.Marker
                 ValueAtXAxis = XValue,
                 Visible = Visible,
                 MouseInteraction = MouseInteraction,
-                MouseHighlight = MouseHighlight,
+                MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight,
                 MoveByMouse = MoveByMouse,
                 SnapToPoints = SnapToPoints,
             };

@@ -329,7 +329,7 @@ namespace GraphLib.Series
 
 				foreach (BarSeriesXY bs in _barseries)
 				{
-					bs.MouseHighlight = newValue;
+					bs.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
 				}
 
 				EndUpdate();
@@ -428,7 +428,7 @@ namespace GraphLib.Series
 							BorderWidth = (float)BarWidthStyle.BorderWidth,
 							Values = bsvs,
 							MouseInteraction = MouseInteraction,
-							MouseHighlight = MouseHighlight,
+							MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight,
 							Visible = Visible
 						};
 					lc.ViewXY.BarSeries.Add(_barseries[i]);

@@ -3,6 +3,8 @@ using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
 using GraphLib.Common;
 using GraphLib.Marker;
+using MouseOverHighlight = GraphLib.Common.MouseOverHighlight;
+using BarSeriesXY = Arction.WinForms.Charting.SeriesXY.BarSeries;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +18,7 @@ namespace GraphLib.Series
 	{
 		#region BarSeries
 
-		private BarSeries[] _barseries = null;
+		private BarSeriesXY[] _barseries = null;
 
 		#endregion
 
@@ -315,7 +317,7 @@ namespace GraphLib.Series
 			{
 				this.BeginUpdate();
 
-				foreach(BarSeries b in _barseries)
+				foreach(BarSeriesXY b in _barseries)
 				{
 					b.Visible = newValue;
 				}
@@ -332,7 +334,7 @@ namespace GraphLib.Series
 			{
 				this.BeginUpdate();
 
-				foreach(BarSeries b in _barseries)
+				foreach(BarSeriesXY b in _barseries)
 				{
 					b.MouseInteraction = newValue;
 				}
@@ -348,9 +350,9 @@ namespace GraphLib.Series
 			{
 				this.BeginUpdate();
 
-				foreach(BarSeries b in _barseries)
+				foreach(BarSeriesXY b in _barseries)
 				{
-					b.MouseHighlight = newValue;
+					b.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
 				}
 
 				this.EndUpdate();
@@ -420,7 +422,7 @@ namespace GraphLib.Series
 				// IMPORTANT: bar grouping method must be "by location".
 				lcChart.ViewXY.BarViewOptions.Grouping = BarsGrouping.ByLocation;
 
-				this._barseries = new BarSeries[Values.Length];
+				this._barseries = new BarSeriesXY[Values.Length];
 
 				for (int a = 0; a < Values.Length; a++)
 				{
@@ -431,14 +433,14 @@ namespace GraphLib.Series
 
 					bsvs[0] = new BarSeriesValue(xlocation, Values[a], string.Empty);
 
-					BarSeries b = new BarSeries(lcChart.ViewXY, (AxisX)XAxis.LCObject(), (AxisY)YAxis.LCObject())
+					BarSeriesXY b = new BarSeriesXY(lcChart.ViewXY, (AxisX)XAxis.LCObject(), (AxisY)YAxis.LCObject())
 					{
 						Fill = new Fill {GradientFill = GradientFill.Solid, Color = BarStyle.Color},
 						BorderColor = BarStyle.BorderColor,
 						BorderWidth = (float)BarStyle.BorderWidth,
 						Values = bsvs,
 						MouseInteraction = this.MouseInteraction,
-						MouseHighlight = this.MouseHighlight,
+						MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)this.MouseHighlight,
 						Visible = this.Visible	
 					};
 
@@ -574,7 +576,7 @@ namespace GraphLib.Series
 			{
 				this.BeginUpdate();
 				
-				foreach (BarSeries b in _barseries)
+				foreach (BarSeriesXY b in _barseries)
 				{
 					// All bars get the style colour first, so a bar whose marker went away loses
 					// its highlight.

@@ -12,6 +12,8 @@ using Arction.WinForms.Charting.SeriesXY;
 
 using GraphLib.Common;
 using Util = GraphLib.Common.Util;
+using LineStyle = GraphLib.Common.LineStyle;
+using MouseOverHighlight = GraphLib.Common.MouseOverHighlight;
 
 namespace GraphLib.Series
 {
@@ -110,7 +112,7 @@ namespace GraphLib.Series
             if (_series != null)
             {
                 this.BeginUpdate();
-                _series.MouseHighlight = newValue;
+                _series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 this.EndUpdate();
             }
 
@@ -467,7 +469,7 @@ namespace GraphLib.Series
                     _series.PointsVisible = this.PointsVisible;
                     _series.Visible = this.Visible;
                     _series.MouseInteraction = this.MouseInteraction;
-                    _series.MouseHighlight = this.MouseHighlight;
+                    _series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)this.MouseHighlight;
                     _series.IndividualPointColoring = IndividualPointColoring ? PointColoringTarget.Points : PointColoringTarget.None;
                 }
             }

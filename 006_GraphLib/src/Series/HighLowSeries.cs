@@ -135,7 +135,7 @@ namespace GraphLib.Series
 				BeginUpdate();
 
 				// from ChartStructure
-				_series.MouseHighlight = newValue;
+				_series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
 
 				EndUpdate();
 			}
@@ -726,7 +726,7 @@ namespace GraphLib.Series
 			series.PointsVisible = PointsVisible;
 			series.Visible = Visible;
 			series.MouseInteraction = MouseInteraction;
-			series.MouseHighlight = MouseHighlight;
+			series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
 						
 			// Every stored property is copied here, because changes made while _series was null
 			// were only stored and never reached the chart.

@@ -130,7 +130,7 @@ namespace GraphLib.Series
             if (_series != null)
             {
                 BeginUpdate();
-                _series.MouseHighlight = newValue;
+                _series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -473,7 +473,7 @@ namespace GraphLib.Series
 
             res.Visible = Visible;
             res.MouseInteraction = MouseInteraction;
-            res.MouseHighlight = MouseHighlight;
+            res.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
 
             o._series = res;
         }

@@ -330,7 +330,7 @@ namespace GraphLib.Series
         }
 
         //From interface
-        internal override void AddToChart(GraphLib.Common.Chart chart)
+        internal override void AddToChart(GraphLib.Chart chart)
         {
             // A series is attached only when both axes exist and it has no parent yet. A second
             // call, or a call made before the axes are set, does nothing.
@@ -385,7 +385,7 @@ namespace GraphLib.Series
             //other
             series.Visible = this.Visible;
             series.MouseInteraction = this.MouseInteraction;
-            series.MouseHighlight = MouseHighlight;
+            series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
 
             //Data
             series.FirstSampleTimeStamp = Xstart;
@@ -399,7 +399,7 @@ namespace GraphLib.Series
         }
 
         //From interface
-        internal override void RemoveFromChart(GraphLib.Common.Chart chart)
+        internal override void RemoveFromChart(GraphLib.Chart chart)
         {
             Arction.WinForms.Charting.LightningChartUltimate LC_chart =
                 (Arction.WinForms.Charting.LightningChartUltimate)chart.LCObject();
@@ -637,7 +637,7 @@ namespace GraphLib.Series
             if (_series != null)
             {
                 BeginUpdate();
-                _series.MouseHighlight = newValue;
+                _series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
 

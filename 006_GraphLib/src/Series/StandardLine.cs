@@ -14,6 +14,7 @@ using Arction.WinForms.Charting.ViewPie;
 using Arction.WinForms.Charting.SeriesXY;
 
 using GraphLib.Common;
+using MouseOverHighlight = Arction.WinForms.Charting.MouseOverHighlight;
 
 namespace GraphLib.Series
 {
@@ -385,7 +386,7 @@ namespace GraphLib.Series
             _polyline.LineStyle.AntiAliasing = (LineStyle.Width > 1) ? LineAntialias.Normal : LineAntialias.None;
             _polyline.LineStyle.Color = LineStyle.Color;
             _polyline.LineStyle.Width = (float)LineStyle.Width;
-            _polyline.LineStyle.Pattern = LineStyle.Pattern;
+            _polyline.LineStyle.Pattern = (Arction.WinForms.Charting.LinePattern)LineStyle.Pattern;
             _polyline.LineStyle.PatternScale = LineStyle.PatternScale;
 
             // Points are filled before the series is added to the chart's collection, so it is

@@ -128,7 +128,7 @@ namespace GraphLib.Series
             if (_series != null)
             {
                 BeginUpdate();
-                _series.MouseHighlight = newValue;
+                _series.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)newValue;
                 EndUpdate();
             }
             base.OnMouseHighlightPropertyChanged(oldValue, newValue);
@@ -478,7 +478,7 @@ namespace GraphLib.Series
                 PointsVisible = PointsVisible,
                 Visible = Visible,
                 MouseInteraction = MouseInteraction,
-                MouseHighlight = MouseHighlight,
+                MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight,
             };
         }
 
