@@ -262,7 +262,7 @@ namespace GraphLib.Series
         #endregion
         #region ColorPoints
         public static readonly DependencyProperty ColorPointsProperty =
-            DependencyProperty.Register("ColorPoints", typeof(DoubleColorPoint[]), typeof(DotSeries),
+            DependencyProperty.Register("ColorPoints", typeof(DoubleColorPoint[]), typeof(LineSeries),
                 new PropertyMetadata(null, OnColorPointsPropertyChanged));
 
         public DoubleColorPoint[] ColorPoints

@@ -356,6 +356,8 @@ namespace GraphLib.Series
                     StandardProcess.LowerStandard = standardline;
                 }
             }
+            // The lines matched above become the series' cached limits.
+            SetStandardProcessProperty(StandardProcess);
         }
 
         internal override void RemoveFromChart(Chart chart)
