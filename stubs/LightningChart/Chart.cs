@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Arction.WinForms.Charting
 {
-    public enum ErrorType { Unknown }
+    public enum ErrorType { }
     public enum RendererDeviceType { WindowsForms, Direct2D }
     public enum FontsRenderingQuality { HighestStandard }
 

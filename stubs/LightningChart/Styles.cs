@@ -1,9 +1,9 @@
 // Stand-in for LightningChart's shared style types, points and enumerations (Arction). Plain
 // value holders. Where GraphLib casts its own enums into these by number, the numbers follow
 // GraphLib: LinePattern keeps the bit patterns of GraphLib's LinePattern, Shape has every name
-// of GraphLib's Shape, the alignments and axis enums keep GraphLib's numbers, GradientFill 0 is Solid,
-// AnnotationStyle 0 is the plain and 2 the rounded box, CoordinateSystem 2 is AxisValues and
-// AnnotationXYSizing 1 sizes in screen pixels.
+// of GraphLib's Shape, the alignments and axis enums keep GraphLib's numbers, GradientFill 0 is
+// Solid, AnnotationStyle 0 is the plain and 2 the rounded box, CoordinateSystem 2 is AxisValues
+// and AnnotationXYSizing 1 sizes in screen pixels.
 using System.Drawing;
 
 namespace Arction.WinForms.Charting
@@ -30,7 +30,7 @@ namespace Arction.WinForms.Charting
     public enum SampleFormat { DoubleFloat }
     public enum AnnotationStyle { Rectangle = 0, Arrow = 1, RoundedRectangle = 2, Ellipse = 3, Triangle = 4 }
     public enum CoordinateSystem { RelativeCoordinatesToTarget = 0, RelativeScreen = 1, AxisValues = 2 }
-    public enum AnnotationXYSizing { AxisValues = 0, ScreenCoordinates = 1, FixedPixels = 2 }
+    public enum AnnotationXYSizing { ScreenCoordinates = 1, FixedPixels = 2 }
     public enum ChartTitleAlignment
     {
         TopLeft = 0, TopLeftMargin = 1, TopCenter = 2, TopRightMargin = 3, TopRight = 4, LeftCenter = 5,
