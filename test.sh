@@ -2,6 +2,8 @@
 # Builds every part and runs every test assembly under Mono; ends with "N passed, N failed".
 set -u
 cd "$(dirname "$0")"
+# Chart and form tests need an X display.
+if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then exec xvfb-run -a bash "$0" "$@"; fi
 export MONO_IOMAP=all
 dotnet build Instruments.slnx -c Debug -nologo -v q || exit 1
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
