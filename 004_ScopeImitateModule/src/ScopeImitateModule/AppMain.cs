@@ -445,7 +445,7 @@ namespace ScopeImitateModule
             // An option number that does not belong to the selected type falls back to the first
             // entry of its list. For example, Optical_2ch with a saved Option-30 becomes
             // Option-22.
-            if (!validScopeOptionList.Contains(this.ConvertOptionNoToString(Param.OptionNo_Scope)))
+            if (!validScopeOptionList.Contains(ConvertOptionNoToString(Param.OptionNo_Scope)))
             {
                 Param.OptionNo_Scope = ConvertStringToOptionNo(validScopeOptionList[0]);
             }

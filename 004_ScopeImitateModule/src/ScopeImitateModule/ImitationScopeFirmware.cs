@@ -613,9 +613,9 @@ namespace ScopeImitateModule
             UInt16 offsetMSB = (UInt16)GetRegisterRam((int)offsetMSBParam);
             UInt32 offset = ((UInt32)offsetMSB) << 16;
             channelParam.YOffset = (Int32)(offset + offsetLSB);
-            channelParam.YScaleConversionRatio = myAppMain.Param[channel].YScaleConversionRatio;
-            channelParam.YScaleCenter = myAppMain.Param[channel].YScaleCenter;
-            channelParam.XOffsetSkew = myAppMain.Param[channel].XOffsetSkew;
+            channelParam.YScaleConversionRatio = (double)myAppMain.Param[channel].YScaleConversionRatio;
+            channelParam.YScaleCenter = (double)myAppMain.Param[channel].YScaleCenter;
+            channelParam.XOffsetSkew = (long)myAppMain.Param[channel].XOffsetSkew;
         }
 
         public Int16 GetRegisterRam(int ParamId)

@@ -153,6 +153,7 @@ namespace ScopeImitateModule
             None=0,
             Electrical,
             Optical,
+            Invalid=None,
         }
 
         public PixelSamplingConverter(AppParameters param)
