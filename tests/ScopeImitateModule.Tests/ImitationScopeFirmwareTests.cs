@@ -19,7 +19,6 @@ namespace ScopeImitateModule.Tests
 
         public ImitationScopeFirmwareTests()
         {
-            XDisplay.Ensure();
             string tests = Path.GetDirectoryName(typeof(ImitationScopeFirmwareTests).Assembly.Location);
             Environment.CurrentDirectory = Path.Combine(tests, "../../../../../004_ScopeImitateModule/bin/Debug");
             app = new AppMain();
