@@ -22,7 +22,7 @@ namespace MaintenanceTool
         /// <summary>アドレスファイル。</summary>
         private const string ADDR_FILE = @"ModuleAddress.txt";
         /// <summary>設定ファイル。</summary>
-        private const string INI_FILE = @"MP2100A.ini";
+        internal const string INI_FILE = @"MP2100A.ini";
         
         #region タイムアウト時間定義
         /// <summary>タイムアウト時間(msec)。</summary>
@@ -104,7 +104,7 @@ namespace MaintenanceTool
         /// <summary>実行環境。</summary>
         private ExecutionEnvironment environment;
         /// <summary>システムフォルダ。</summary>
-        private string sysFileFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments) + @"\Anritsu\MX210000A\SysFile";
+        private string sysFileFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments) + @"\Rendalor\MX210000A\SysFile";
         /// <summary>通信許可フラグ  true：許可、false：不許可</summary>
         private bool connectFlg;
         /// <summary>接続タイムアウト時間(ms)。</summary>
@@ -130,7 +130,11 @@ namespace MaintenanceTool
             Scope,
             MainFrame,
             NONE,
-            CRU
+            CRU,
+            /// <summary>再起動しないスロット(NONE)</summary>
+            unspecified = NONE,
+            /// <summary>再起動しないスロット(NONE)</summary>
+            TLSMain = NONE
         }
 
         /// <summary>
@@ -147,7 +151,9 @@ namespace MaintenanceTool
             CRU,
             CRU_53G_MAIN,
             CRU_53G_OE,
-            CRU_53G_CHILD
+            CRU_53G_CHILD,
+            /// <summary>ボードなし</summary>
+            None
         }
 
         /// <summary>

@@ -418,7 +418,7 @@ namespace MaintenanceTool
                 if (list.Contains(prerequisite.option))
                 {
                     bool flag3 = false;
-                    byte[] prerequisiteOptions = prerequisite.prerequisiteOptions;
+                    byte[] prerequisiteOptions = prerequisite.prerequisiteOptions.ToArray();
                     for (int j = 0; j < prerequisiteOptions.Length; j++)
                     {
                         byte item3 = prerequisiteOptions[j];

@@ -18,16 +18,11 @@ namespace MaintenanceTool
         private const string ADDR_FILE = "ModuleAddress.txt";
 
         /// <summary>
-        /// Default values
+        /// Module addresses: [ModuleAddress] in MP2100A.ini, or the default values
         /// </summary>
-        private const string ScopeAddr = "169.254.1.155";
-
-        /// <summary>
-        /// The OK handler writes these same addresses as literals, so a change here must be
-        /// repeated there.
-        /// </summary>
-        private const string BERTAddr = "169.254.1.20";
-        private const string CRUAddr = "169.254.1.120";
+        private static readonly string ScopeAddr = IniAddress("Scope", "169.254.1.155");
+        private static readonly string BERTAddr = IniAddress("BERT", "169.254.1.20");
+        private static readonly string CRUAddr = IniAddress("CRU", "169.254.1.120");
 
         /// <summary>
         /// File Name
@@ -151,6 +146,15 @@ namespace MaintenanceTool
         }
 
         /// <summary>
+        /// Address of a module from MP2100A.ini, or the default value when it is not set.
+        /// </summary>
+        private static string IniAddress(string module, string defaultAddress)
+        {
+            string address = Common.getInstance().GetIniVal("ModuleAddress", module);
+            return string.IsNullOrEmpty(address) ? defaultAddress : address;
+        }
+
+        /// <summary>
         /// Check whether there is an address file.
         /// </summary>
         /// <returns></returns>
@@ -258,9 +262,9 @@ namespace MaintenanceTool
             }
 
             // Source Regeneration
-            String inputData = (this.checkBoxBERT.Checked ? "169.254.1.20 //BERT" : string.Empty) + "\r\n" +
-                               (this.checkBoxScope.Checked ? "169.254.1.155 //Scope" : string.Empty) + "\r\n" +
-                               (this.checkBoxCRU.Checked ? "169.254.1.120 //CRU" : string.Empty);
+            String inputData = (this.checkBoxBERT.Checked ? BERTAddr + " //BERT" : string.Empty) + "\r\n" +
+                               (this.checkBoxScope.Checked ? ScopeAddr + " //Scope" : string.Empty) + "\r\n" +
+                               (this.checkBoxCRU.Checked ? CRUAddr + " //CRU" : string.Empty);
 
             // Try to write a file.
             try

@@ -75,6 +75,7 @@ namespace MaintenanceTool {
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "PowerConfiguration";
             this.Text = "Power Configuration";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PowerConfiguration_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
