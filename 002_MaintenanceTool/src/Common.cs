@@ -33,7 +33,7 @@ namespace MaintenanceTool
         /// <returns>値。セクションかキーがない場合は""</returns>
         public string GetIniVal(string section, string key)
         {
-            return GetIniVal(section, key, AppDomain.CurrentDomain.BaseDirectory + Communication.INI_FILE);
+            return GetIniVal(section, key, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Communication.INI_FILE));
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace MaintenanceTool
         /// </summary>
         public void WriteErrorLog(string message)
         {
-            File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + ERROR_LOG_FILE, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss ") + message + "\r\n");
+            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ERROR_LOG_FILE), DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss ") + message + "\r\n");
         }
     }
 }
