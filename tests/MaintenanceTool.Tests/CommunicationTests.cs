@@ -47,9 +47,10 @@ namespace MaintenanceTool.Tests
         public void BadAddressLineEndsTheProgramBeforeAnyConnection()
         {
             File.WriteAllText(file, "127.0.0.x //BERT\r\n\r\n\r\n");
+            // ErrorEnd shows its message box before it exits; without a display that throws, which
+            // is how the test sees the error end without the test process exiting.
+            Environment.SetEnvironmentVariable("DISPLAY", null);
 
-            // ErrorEnd shows its message box first; with no display here that throws, which is
-            // how the test sees the error end without the process exiting.
             Assert.ThrowsAny<Exception>(() => Communication.getInstance(true));
         }
 
