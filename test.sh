@@ -8,7 +8,7 @@ export MONO_IOMAP=all
 dotnet build Instruments.slnx -c Debug -nologo -v q || exit 1
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 total=0; failed=0; rc=0
-for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
+for dll in tests/*/bin/Debug/net48/*.Tests.dll tests/*/bin/Debug/net48/*.Tests.exe; do
   out=$(cd "$(dirname "$dll")" && mono "$runner" "$(basename "$dll")" -noshadow -parallel none 2>&1) || rc=1
   echo "$out"
   line=$(echo "$out" | grep -E '^ *[^ ]+ +Total: ' | tail -1)
