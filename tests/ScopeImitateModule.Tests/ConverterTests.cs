@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -52,6 +53,25 @@ namespace ScopeImitateModule.Tests
             Assert.True(samples[1] > Centre);
             Assert.True(samples[663] > Centre);
             Assert.True(samples[664] < Centre);
+        }
+
+        [Fact]
+        public void ColumnWithTwoEqualRowsGivesEachRowAboutHalfTheSamples()
+        {
+            var converter = new PixelSamplingConverter(new AppParameters(null) { OptionNo_PrecisionTimeBase = 24 });
+            // Every column of channel A hits row 100 (above the centre) and row 400 (below it) once.
+            string[] lines = PixelText(Tuple.Create("CH A", (Func<int, int>)(x => 100))).Split('\n');
+            lines[1 + 400] = lines[1 + 100];
+            using (var reader = new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(string.Join("\n", lines)))))
+            {
+                converter.ImportScopeResultFile(reader);
+            }
+
+            var samples = new long[665];
+            converter.ConvertPixelToSampling(PixelSamplingConverter.PixelCh.A, 665, 0, 0, 500, 250, 0,
+                ref samples, false, PixelSamplingConverter.Port.Port1);
+
+            Assert.InRange(samples.Count(sample => sample > Centre), 665 * 2 / 5, 665 * 3 / 5);
         }
 
         [Fact]

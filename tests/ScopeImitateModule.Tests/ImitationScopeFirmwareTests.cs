@@ -113,20 +113,27 @@ namespace ScopeImitateModule.Tests
         }
 
         [Fact]
-        public void PortPicksTheBoardType()
+        public void PortPicksTheBoardTypeAndItsName()
         {
             var port = Find<TextBox>("textBoxPort");
+            Func<string> name = () => System.Text.Encoding.ASCII.GetString(Ask(0x92));  // GET_BOARD_NAME
             app.Param.OptionNo_CRU = 55;                    // 53G CRU
             port.Text = "63803";
             Assert.Equal(AppDefine.BoardType.A41, app.Param.BoardType);
+            Assert.Equal("A41\0", name());
             port.Text = "63801";
             Assert.Equal(AppDefine.BoardType.A11, app.Param.BoardType);
+            Assert.Equal("A11\0", name());
+            port.Text = "63802";
+            Assert.Equal(AppDefine.BoardType.A21, app.Param.BoardType);
+            Assert.Equal("A21\0", name());
             app.Param.OptionNo_CRU = 0;
             port.Text = "63803";
             Assert.Equal(AppDefine.BoardType.A21, app.Param.BoardType);
             app.Param.OptionNo_Scope = 80;                  // 60G scope
             port.Text = "63802";
             Assert.Equal(AppDefine.BoardType.A51, app.Param.BoardType);
+            Assert.Equal("A51\0", name());
         }
 
         [Fact]

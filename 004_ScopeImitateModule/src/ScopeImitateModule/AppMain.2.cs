@@ -452,7 +452,7 @@ namespace ScopeImitateModule
                 else
                 {
                     // そうでなければ phisical Memoryのカレントディレクトリを使う
-                    filename = "\\" + "SamplingData_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
+                    filename = "SamplingData_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
 
                 }
 

@@ -1291,7 +1291,7 @@ namespace ScopeImitateModule
                         byte[] Sampler_unit_name = new byte[]{(byte)0x41, (byte)0x34, (byte)0x31, (byte)0x00};
                         byte[] CRU53G_unit_name = new byte[]{(byte)0x41, (byte)0x35, (byte)0x31, (byte)0x00};
 
-                        if (myAppMain.Param.BoardType == AppDefine.BoardType.A21)
+                        if (myAppMain.Param.BoardType == AppDefine.BoardType.A11)
                         {
                             CRU_unit_name.CopyTo(resp, result_index);
                             result_index += CRU_unit_name.Length;

@@ -386,7 +386,7 @@ namespace ScopeImitateModule
 
 
                 // Inverse-CDF draw: pick a random count below the column total, then take the
-                // first row whose running total reaches it, so rows with more hits are chosen more
+                // first row whose running total exceeds it, so rows with more hits are chosen more
                 // often. An empty column gives Next(0) = 0, no row matches, and the point stays at
                 // row 0.
                 TotalBinsPerX[index] = rnd.Next((int)SamplingDataCh[x]);
@@ -396,7 +396,7 @@ namespace ScopeImitateModule
                 {
                     tmpTotals += PixelData[x, y];
 
-                    if ((tmpTotals != 0) && (TotalBinsPerX[index] <= tmpTotals))
+                    if ((tmpTotals != 0) && (TotalBinsPerX[index] < tmpTotals))
                     {
                         DataPointPerX[index] = y;
                         break;
