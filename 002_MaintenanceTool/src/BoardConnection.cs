@@ -22,6 +22,8 @@ namespace MaintenanceTool
         private const int RUNNING_TIME_SIZE = 4;
         /// <summary>オブジェクトVer.のバイト数。</summary>
         private const int OBJECT_VERSION_SIZE = 3;
+        /// <summary>ソケットを閉じてから再接続するまでの待ち時間(ms)。モジュールが次の接続を待ち受けるまで待つ。</summary>
+        private const int RECONNECT_WAIT = 100;
 
         /// <summary>ソケット。</summary>
         private Socket socket = null;
@@ -121,6 +123,7 @@ namespace MaintenanceTool
         public void Reconnect()
         {
             Disconnect();
+            Thread.Sleep(RECONNECT_WAIT);
             Connect(ReconnectRetryCount, ConnectTimeout);
         }
 
@@ -130,6 +133,7 @@ namespace MaintenanceTool
         public void RebootReConnection()
         {
             Close();
+            Thread.Sleep(RECONNECT_WAIT);
             for (int i = 0; i < ReconnectRetryCountAfterReboot; i++)
             {
                 Connect(1, ConnectTimeout);

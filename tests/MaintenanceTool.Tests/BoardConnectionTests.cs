@@ -65,15 +65,18 @@ namespace MaintenanceTool.Tests
         public void RunningTimerShowsTheModuleTimeAndResetsIt()
         {
             using (var module = new ScriptedModule(
+                (B(255), null),
                 (B(102), B(0, 0, 0, 145)),
                 (B(103, 0, 0, 0, 0), B(0xFF))))
             {
-                BoardConnection conn = module.Connect(Communication.connection.BERT);
+                BoardConnection conn = module.Connect(Communication.connection.CRU);
+                // Running Timer reconnects the CRU before it reads the time.
+                conn.Reconnect();
 
                 Assert.True(conn.GetBertWaveRunningTime(out byte[] time));
                 Assert.Equal("24 hours 10 minutes", FormatRunningTime(time));
                 Assert.True(conn.ResetBertWaveRunningTime());
-                Assert.Equal(2, module.Finish().Count);
+                Assert.Equal(3, module.Finish().Count);
             }
         }
 

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using static MaintenanceTool.Tests.ScriptedModule;
 
@@ -43,15 +45,35 @@ namespace MaintenanceTool.Tests
             Assert.True(com.CheckApplicationStatus());
         }
 
+        /// <summary>The program a test runs as a process of its own: it connects as the forms do and closes the message ErrorEnd shows.</summary>
+        static void Main()
+        {
+            Application.Idle += CloseMessage;
+            Communication.getInstance(true);
+        }
+
+        static void CloseMessage(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                Application.Idle -= CloseMessage;
+                form.Close();
+                return;
+            }
+        }
+
         [Fact]
         public void BadAddressLineEndsTheProgramBeforeAnyConnection()
         {
             File.WriteAllText(file, "127.0.0.x //BERT\r\n\r\n\r\n");
-            // ErrorEnd shows its message box before it exits; without a display that throws, which
-            // is how the test sees the error end without the test process exiting.
-            Environment.SetEnvironmentVariable("DISPLAY", null);
+            string exe = typeof(CommunicationTests).Assembly.Location;
 
-            Assert.ThrowsAny<Exception>(() => Communication.getInstance(true));
+            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe) }))
+            {
+                if (!program.WaitForExit(60000)) program.Kill();
+                program.WaitForExit();
+                Assert.Equal(3, program.ExitCode);
+            }
         }
 
         [Fact]

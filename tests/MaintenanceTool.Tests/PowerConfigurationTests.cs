@@ -1,17 +1,34 @@
-using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MaintenanceTool.Tests
 {
-    public class ModuleConfigurationTests
+    public class PowerConfigurationTests
     {
         [Fact]
-        public void OkWritesTheAddressesSetInTheIniFile()
+        public void OkWritesTheFlagAndReadsItBack()
         {
-            // The shipped MP2100A.ini points every module at this machine.
-            foreach (string field in new[] { "BERTAddr", "ScopeAddr", "CRUAddr" })
+            Communication com = Communication.getInstance(false);
+            Assert.True(com.SetMainframeACPower(false));
+            try
             {
-                Assert.Equal("127.0.0.1", typeof(ModuleConfiguration).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                using (var form = new PowerConfiguration())
+                {
+                    var power = (CheckBox)form.Controls.Find("checkBoxPower", true)[0];
+                    Assert.False(power.Checked);
+                    form.Show();
+                    power.Checked = true;
+                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+
+                    Assert.False(form.Visible);
+                    Assert.True(power.Checked);
+                }
+                Assert.True(com.GetMainframeACPower(out bool read));
+                Assert.True(read);
+            }
+            finally
+            {
+                Communication.disInstance();
             }
         }
     }

@@ -3,43 +3,56 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace MaintenanceTool.Tests
 {
     /// <summary>
-    /// A module on an ephemeral loopback port that accepts one client, reads each expected request
+    /// A module on an ephemeral loopback port that accepts a client, reads each expected request
     /// (by its length), records what came and answers the scripted reply. A null reply closes the
-    /// connection instead of answering.
+    /// connection instead of answering; when the script goes on, the module then restarts its
+    /// listener on the same port a moment later, as 004's server does, and accepts the next client.
     /// </summary>
     sealed class ScriptedModule : IDisposable
     {
-        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly Task run;
         public readonly List<byte[]> Received = new List<byte[]>();
 
-        public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+        public int Port { get; }
 
         public ScriptedModule(params (byte[] request, byte[] reply)[] script)
         {
             listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             run = Task.Run(() =>
             {
-                using (TcpClient client = listener.AcceptTcpClient())
+                for (int step = 0; step < script.Length;)
                 {
-                    NetworkStream stream = client.GetStream();
-                    foreach (var (request, reply) in script)
+                    using (TcpClient client = listener.AcceptTcpClient())
                     {
-                        byte[] got = new byte[request.Length];
-                        for (int n = 0; n < got.Length;)
+                        NetworkStream stream = client.GetStream();
+                        for (byte[] reply = new byte[0]; reply != null && step < script.Length; step++)
                         {
-                            int r = stream.Read(got, n, got.Length - n);
-                            if (r == 0) return;
-                            n += r;
+                            byte[] got = new byte[script[step].request.Length];
+                            for (int n = 0; n < got.Length;)
+                            {
+                                int r = stream.Read(got, n, got.Length - n);
+                                if (r == 0) return;
+                                n += r;
+                            }
+                            Received.Add(got);
+                            reply = script[step].reply;
+                            if (reply != null) stream.Write(reply, 0, reply.Length);
                         }
-                        Received.Add(got);
-                        if (reply == null) return;
-                        stream.Write(reply, 0, reply.Length);
+                    }
+                    if (step < script.Length)
+                    {
+                        Thread.Sleep(30);
+                        listener.Stop();
+                        listener = new TcpListener(IPAddress.Loopback, Port);
+                        listener.Start();
                     }
                 }
             });
