@@ -33,9 +33,10 @@ namespace MaintenanceTool.Tests
                     using (TcpClient client = listener.AcceptTcpClient())
                     {
                         NetworkStream stream = client.GetStream();
-                        for (byte[] reply = new byte[0]; reply != null && step < script.Length; step++)
+                        while (step < script.Length)
                         {
-                            byte[] got = new byte[script[step].request.Length];
+                            var (request, reply) = script[step++];
+                            byte[] got = new byte[request.Length];
                             for (int n = 0; n < got.Length;)
                             {
                                 int r = stream.Read(got, n, got.Length - n);
@@ -43,8 +44,8 @@ namespace MaintenanceTool.Tests
                                 n += r;
                             }
                             Received.Add(got);
-                            reply = script[step].reply;
-                            if (reply != null) stream.Write(reply, 0, reply.Length);
+                            if (reply == null) break;
+                            stream.Write(reply, 0, reply.Length);
                         }
                     }
                     if (step < script.Length)
