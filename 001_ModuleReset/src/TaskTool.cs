@@ -13,6 +13,7 @@ namespace ModuleReset
             var t = Task.Delay(timeout);
             if (await Task.WhenAny(task, t) == t)
                 throw new TimeoutException();
+            await task;
         }
 
         public static async Task<T> Timeout<T>(this Task<T> task, TimeSpan timeout)

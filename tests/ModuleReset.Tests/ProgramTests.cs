@@ -86,6 +86,16 @@ namespace ModuleReset.Tests
         }
 
         [Fact]
+        public void ARefusedConnectionFailsItsAttempt()
+        {
+            using (var telnet = new Telnet("127.0.0.9"))
+            {
+                var error = Assert.Throws<AggregateException>(() => telnet.Connect().Timeout(TimeSpan.FromSeconds(1)).Wait());
+                Assert.IsType<SocketException>(error.InnerException);
+            }
+        }
+
+        [Fact]
         public void RetryMakesRetryPlusOneAttemptsAndRethrowsTheLastError()
         {
             int calls = 0;
