@@ -89,6 +89,8 @@ namespace ModuleReset
 
                 start = (int)buffer.Length;
                 int size = await stream.ReadAsync(buff, 0, buff.Length);
+                if (size == 0)
+                    throw new IOException("Connection closed by remote host.");
                 buffer.Write(buff, 0, size);
             }
         }
@@ -111,6 +113,8 @@ namespace ModuleReset
                     return str.Substring(0, end);
                 }
                 int size = await stream.ReadAsync(buff, 0, buff.Length);
+                if (size == 0)
+                    throw new IOException("Connection closed by remote host.");
                 buffer.Write(buff, 0, size);
             }
         }
