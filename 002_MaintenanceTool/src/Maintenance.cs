@@ -458,6 +458,8 @@ namespace MaintenanceTool
             {
                 // An exception from any step, including short.Parse of a version box, ends the
                 // apply here. finally still runs with the flags as they stood at that point.
+                MessageBox.Show("Failed to write. Please check the entered values.", "Error",
+                                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             finally
@@ -993,6 +995,7 @@ namespace MaintenanceTool
             if (isReadFlash == false)
             {
                 CRUBoardVersionGetResult = GetResult.ReadError;
+                boardVersion = 0;
             }
             else
             {
