@@ -445,6 +445,7 @@ namespace ScopeImitateModule
                     myDataFile[bufNo] = myAppMain.Param.LogOutputPath + @"\data_" + DateTime.Now.ToString("yyyyMMddhhmmss");
                     myStreamWriter[bufNo] = new StreamWriter(myDataFile[bufNo] + "_" + myDataFileCount[bufNo].ToString("0000") + "_" + bufNo + ".txt", true);
                     myTextWriter[bufNo] = System.IO.TextWriter.Synchronized(myStreamWriter[bufNo]);
+                    myDataFileSample[bufNo]++;
                 }
             }
             else
