@@ -105,6 +105,10 @@ public class Settings{
 		DataContractSerializer serializer = new DataContractSerializer( typeof( Settings ) );
 		RegistryKey key = GetSettingRegistry();
 		byte[] bytes = (byte[])key.GetValue( "" );
+		if( bytes == null ){
+			key.Close();
+			return;
+		}
 		MemoryStream ms = new MemoryStream( bytes, false );
 		XmlDictionaryReader reader = XmlDictionaryReader.CreateBinaryReader( ms, XmlDictionaryReaderQuotas.Max );
 		Instance = (Settings)serializer.ReadObject( reader );
