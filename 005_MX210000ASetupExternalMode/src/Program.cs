@@ -57,8 +57,16 @@ namespace MX210000A_SetupExternalMode
             foreach (var process in Process.GetProcessesByName(MAINTENANCE_TOOL_NAME))
             {
                 //モジュールの名前が、アプリケーションの名前.exeと一致するか
-                if (process.MainModule.ModuleName == MAINTENANCE_TOOL_MODULE_NAME)
+                try
                 {
+                    if (process.MainModule.ModuleName == MAINTENANCE_TOOL_MODULE_NAME)
+                    {
+                        return true;
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    //権限またはビット数の違いでモジュールを読めない場合は、名前が一致するので起動中とみなす
                     return true;
                 }
             }
