@@ -846,9 +846,10 @@ namespace GraphLib
         {
             MemoryStream stream = new MemoryStream();
             _chart.SaveToStream(stream);
+            stream.Position = 0;
 
             Image image = Image.FromStream(stream);
-            return image;
+            return new Bitmap(image, width, height);
         }
 
         #region LightningChartUltimate
@@ -1003,6 +1004,7 @@ namespace GraphLib
             // by 12 and OffsetY shrinks by 5.
             Title.OffsetX += (int)(m.X - _mousepoint.X);
             Title.OffsetY += (int)(m.Y - _mousepoint.Y);
+            SetTitleProperty(Title);
 
             // Stores the current point so the next move event adds only its own delta, not the
             // total since MouseDown.

@@ -92,7 +92,6 @@ namespace Arction.WinForms.Charting
                 DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
                 bitmap.Save(stream, ImageFormat.Png);
             }
-            stream.Position = 0;
         }
     }
 }

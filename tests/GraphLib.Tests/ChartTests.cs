@@ -25,4 +25,16 @@ public class ChartTests
             chart.Dispose();
         }
     }
+
+    [Fact]
+    public void ExportToBmpGivesAPictureOfTheAskedSize()
+    {
+        using (var host = new Control { Width = 400, Height = 300 })
+        {
+            var chart = new Chart(host);
+            using (var image = chart.ExportToBmp(40, 30))
+                Assert.Equal(new System.Drawing.Size(40, 30), image.Size);
+            chart.Dispose();
+        }
+    }
 }
