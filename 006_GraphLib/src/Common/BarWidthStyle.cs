@@ -22,6 +22,12 @@ namespace GraphLib.Common
             // WidthChanged is not raised.
             this.Width = 1;
         }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return new BarWidthStyle();
+        }
+
         public double Width
         {
             get { return (double)GetValue(WidthProperty); }
