@@ -179,7 +179,7 @@ namespace GraphLib.Common
 		/// </returns>
 		protected override Freezable CreateInstanceCore()
 		{
-			return new LineStyleBase();
+			return (Freezable)Activator.CreateInstance(GetType(), true);
 		}
 
 		/// <summary>
