@@ -618,8 +618,9 @@ namespace GraphLib.Figure
             // Batches the two coordinate writes. Each setter pushes a new point to _figure, so
             // without batching each write would cause its own redraw.
             BeginBigUpdate();
-            XBegin = _figure.LocationAxisValues.X;
-            YBegin = _figure.LocationAxisValues.Y;
+            Arction.WinForms.Charting.PointDoubleXY location = _figure.LocationAxisValues;
+            XBegin = location.X;
+            YBegin = location.Y;
             EndBigUpdate();
             try
             {
