@@ -207,6 +207,8 @@ namespace GraphLib.Figure
         {
             if (_figure != null)
             {
+                if (newValue == AxisBinding.XAxis)
+                    _figure.XValue = Value;
                 this.MaintenanceLocationSize();
             }
         }
@@ -653,8 +655,8 @@ namespace GraphLib.Figure
             _figure.ResetLocation();
 
             // For a Y-bound mark the X value is the X axis minimum or maximum from GetXYValues;
-            // for an X-bound mark the X value is written by SetValueProperty or by dragging, so it
-            // is left alone here.
+            // for an X-bound mark the X value is written by SetValueProperty, SetBindingProperty or
+            // by dragging, so it is left alone here.
             switch (Binding)
             {
                 case AxisBinding.YAxis:
