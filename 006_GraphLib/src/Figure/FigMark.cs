@@ -302,9 +302,9 @@ namespace GraphLib.Figure
 		private void SetXValueProperty(double newValue)
 		{
 			// XValue and YValue are not updated from Point. Setting Point directly, including the
-			// mouse drag, leaves XValue and YValue at their old values, and Distance reads XValue
-			// and YValue.
-			Point = new DoublePoint(newValue, YValue);
+			// mouse drag, leaves XValue and YValue at their old values, so the current Y is taken
+			// from Point.
+			Point = new DoublePoint(newValue, Point.Y);
 		}
 		public event System.ComponentModel.PropertyChangedEventHandler XValueChanged;
 		#endregion
@@ -516,13 +516,13 @@ namespace GraphLib.Figure
 		public event System.Windows.Forms.MouseEventHandler MovedByMouse;
 		#endregion
 		/// <summary>
-		/// This is the Euclidean distance in axis units between the point and (XValue, YValue). For
+		/// This is the Euclidean distance in axis units between the point and Point. For
 		/// example, a mark at (3,4) and a point at (0,0) give 5.
 		/// </summary>
 		public override double Distance(System.Windows.Point point)
 		{
-			double delta_x = this.XValue - point.X;
-			double delta_y = this.YValue - point.Y;
+			double delta_x = this.Point.X - point.X;
+			double delta_y = this.Point.Y - point.Y;
 			double distance = Math.Sqrt(delta_x * delta_x + delta_y * delta_y);
 			return distance;
 		}
@@ -539,7 +539,7 @@ namespace GraphLib.Figure
 		/// </summary>
 		public override double DistanceY(double yvalue)
 		{
-			double delta_y = Math.Abs(this.YValue - yvalue);
+			double delta_y = Math.Abs(this.Point.Y - yvalue);
 			return delta_y;
 		}
 	}
