@@ -392,9 +392,9 @@ namespace GraphLib.Figure
         public override double Distance(Point point)
         {
             double result = double.MaxValue;
-            // With fewer than two points the loop never runs and double.MaxValue is returned,
-            // meaning no segment is near; a null Points throws here.
-            for (int i = 0; i < Points.Length - 1; i++)
+            // With a null Points or fewer than two points the loop never runs and double.MaxValue
+            // is returned, meaning no segment is near.
+            for (int i = 0; Points != null && i < Points.Length - 1; i++)
             {
                 DoublePoint p1 = Points[i];
                 DoublePoint p2 = Points[i + 1];
@@ -412,7 +412,7 @@ namespace GraphLib.Figure
         public override double DistanceX(double xvalue)
         {
             double result = double.MaxValue;
-            for (int i = 0; i < Points.Length - 1; i++)
+            for (int i = 0; Points != null && i < Points.Length - 1; i++)
             {
                 DoublePoint p1 = Points[i];
                 DoublePoint p2 = Points[i + 1];
@@ -435,7 +435,7 @@ namespace GraphLib.Figure
         public override double DistanceY(double yvalue)
         {
             double result = double.MaxValue;
-            for (int i = 0; i < Points.Length - 1; i++)
+            for (int i = 0; Points != null && i < Points.Length - 1; i++)
             {
                 DoublePoint p1 = Points[i];
                 DoublePoint p2 = Points[i + 1];
@@ -459,10 +459,13 @@ namespace GraphLib.Figure
         /// </summary>
         protected void SetPointsData()
         {
-            // A null or empty Points leaves the series holding whatever points it had before, so
-            // clearing Points does not clear the drawn line.
+            // A null or empty Points empties the series' points, so clearing Points also clears
+            // the drawn line.
             if (Points == null || Points.Length == 0)
+            {
+                _figure.Points = new SeriesPoint[0];
                 return;
+            }
 
             // The series' own array is reused when its length matches, so only the values are
             // overwritten; a length change allocates a new array of Points.Length entries.
