@@ -409,6 +409,7 @@ namespace GraphLib.Figure
             if (_figure != null)
             {
                 BeginUpdate();
+                _figure.Style = newValue > 0 ? (AnnotationStyle)2 : (AnnotationStyle)0;
                 _figure.CornerRoundRadius = newValue;
                 EndUpdate();
             }
@@ -783,10 +784,12 @@ namespace GraphLib.Figure
             // The edges are placed symmetrically around the annotation's current centre, matching
             // the centre-based LocationAxisValues. Example: a centre X of 5 with a span of 4 gives
             // edges 3..7.
-            XLeft = _figure.LocationAxisValues.X - (0.5 * xValue);
-            XRight = _figure.LocationAxisValues.X + (0.5 * xValue);
-            YBottom = _figure.LocationAxisValues.Y - (0.5 * yValue);
-            YTop = _figure.LocationAxisValues.Y + (0.5 * yValue);
+            var centerX = _figure.LocationAxisValues.X;
+            var centerY = _figure.LocationAxisValues.Y;
+            XLeft = centerX - (0.5 * xValue);
+            XRight = centerX + (0.5 * xValue);
+            YBottom = centerY - (0.5 * yValue);
+            YTop = centerY + (0.5 * yValue);
             EndBigUpdate();
             try
             {
