@@ -1079,7 +1079,7 @@ namespace GraphLib.Marker
 
 			axy.SizeScreenCoords = new SizeFloatXY((Single)pstyle.Width, (Single)pstyle.Height);
 
-			axy.Visible = this.Visible;
+			axy.Visible = force ? (this.Visible ? this.AxisMarkVisible : false) : this.Visible;
 
 			switch (pstyle.Shape)
 			{
