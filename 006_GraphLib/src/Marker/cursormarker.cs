@@ -648,8 +648,11 @@ namespace GraphLib.Marker
         {
             if (_axismark != null)
             {
-                // MaintenanceAxisMark sets only the target X and Y; this offset is applied to the
-                // annotation when it is built in MakeAxisMark.
+                // MaintenanceAxisMark sets only the target X and Y; the offset is applied to the
+                // annotation here, with Y taken from the current AxisMarkOffsetY.
+                BeginUpdate();
+                _axismark.LocationRelativeOffset = new PointFloatXY((float)newValue, (float)AxisMarkOffsetY);
+                EndUpdate();
                 MaintenanceAxisMark();
             }
         }
@@ -698,6 +701,9 @@ namespace GraphLib.Marker
         {
             if (_axismark != null)
             {
+                BeginUpdate();
+                _axismark.LocationRelativeOffset = new PointFloatXY((float)AxisMarkOffsetX, (float)newValue);
+                EndUpdate();
                 MaintenanceAxisMark();
             }
         }
@@ -1304,7 +1310,7 @@ namespace GraphLib.Marker
             BeginUpdate();
             _marker1.LineStyle.Width = w;
             _marker1.ValueAtXAxis = xval;
-            _marker2.Visible = (series1.MinX <= _marker1.ValueAtXAxis && series1.MaxX >= _marker1.ValueAtXAxis) ? true : false;
+            _marker2.Visible = (Visible && series1.MinX <= _marker1.ValueAtXAxis && series1.MaxX >= _marker1.ValueAtXAxis) ? true : false;
             switch (TrackPoint.Shape)
             {
                 case Shape.Rectangle:
