@@ -1297,7 +1297,7 @@ namespace GraphLib.Marker
         protected void MaintenanceBarSeries()
         {
             BarSeries series1 = (BarSeries)Parent;
-            if (series1 == null || series1.Points.Length == 0)
+            if (series1 == null || series1.Points == null || series1.Points.Length == 0)
                 return;
 
             var axisX = (AxisX)(series1.XAxis.LCObject());

@@ -148,14 +148,14 @@ namespace GraphLib.Series
 		{
 			// Points set before AddToChart are only stored; CreateColumnSeries draws them once a
 			// chart is attached.
-			if (null != newValue &&
-				 null != Parent)
+			if (null != Parent)
 			{
 				BeginBigUpdate();
 
 				// With the same bar count the existing bars are updated in place; any change in
 				// count throws them all away and builds them again.
 				if (_barseries != null &&
+					 null != newValue &&
 					 _barseries.Length == newValue.Length)
 				{
 					BeginUpdate();
@@ -445,6 +445,7 @@ namespace GraphLib.Series
 		internal override void RemoveFromChart(Chart chart)
 		{
 			ClearBarSeries(chart);
+			Parent = null;
 		}
 
 		/// <summary>
@@ -452,11 +453,10 @@ namespace GraphLib.Series
 		/// </summary>
 		protected void ClearBarSeries(Chart chart)
 		{
-			LightningChartUltimate lc = (LightningChartUltimate)chart.LCObject();
-
 			if (_barseries != null &&
 				 0 < _barseries.Length)
 			{
+				LightningChartUltimate lc = (LightningChartUltimate)chart.LCObject();
 				lc.BeginUpdate();
 
 				for (int i = 0; i < _barseries.Length; i++)
