@@ -227,6 +227,8 @@ namespace GraphLib.Series
 		{
 			// Without a chart there is nothing to draw into; the bars are made later by AddToChart
 			// from the stored Values.
+			if (newValue == null && Parent != null)
+				ClearColumnSeries(Parent);
 			if (newValue != null)
 			if(Parent != null)
 			{
@@ -558,8 +560,9 @@ namespace GraphLib.Series
 		internal override void Dispose()
 		{
 			base.Dispose();
-			// Chart bars are removed after the base disposal; Parent must still be set here.
-			ClearColumnSeries(this.Parent);
+			// Chart bars are removed after the base disposal, when the series is on a chart.
+			if (this.Parent != null)
+				ClearColumnSeries(this.Parent);
 		}
 
 		#region MaintenanceLocationSize() MaintenanceValues()
@@ -588,9 +591,9 @@ namespace GraphLib.Series
 					BarCursorMarker bcmarker = marker as BarCursorMarker;
 					if(bcmarker != null && bcmarker.Visible)
 					{
-						// A marker colour only counts when every channel, alpha included, is above
-						// zero; the index must fall within the current values.
-						if(bcmarker.BarColor.A > 0 && bcmarker.BarColor.R > 0 && bcmarker.BarColor.G > 0 && bcmarker.BarColor.B > 0 && 0 <= bcmarker.Index && bcmarker.Index < Values.Length)
+						// A marker colour only counts when its alpha is above zero; the index must
+						// fall within the current values.
+						if(bcmarker.BarColor.A > 0 && 0 <= bcmarker.Index && bcmarker.Index < Values.Length)
 						{
 							_barseries[bcmarker.Index].Fill.Color = bcmarker.BarColor;
 						}
