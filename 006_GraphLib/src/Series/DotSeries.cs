@@ -443,6 +443,7 @@ namespace GraphLib.Series
             // The underlying series is created with the current Points, because changes made
             // before attachment only reached the dependency property.
             SetPointsData(Points);
+            SetColorPointsData(ColorPoints);
             {
                 lcupdate.ViewXY.FreeformPointLineSeries.Add(_series);
             }
