@@ -886,9 +886,8 @@ namespace GraphLib.Series
 
 		private void SetPointsData(HighLowPoint[] points)
 		{
-			// A null or empty array returns early, so the chart series' existing points stay in
-			// place.
-			if (points == null || points.Length == 0) return;
+			// A null or empty array clears the chart series' existing points.
+			if (points == null) points = new HighLowPoint[0];
 
 			var sps = new LC.HighLowSeriesPoint[points.Length];
 
