@@ -417,7 +417,7 @@ namespace GraphLib.Series
         {
             // A return of -1 means no values were set. It is not a Y value, so callers cannot tell
             // it apart from a real sample of -1.
-            if (Values == null)
+            if (Values == null || Values.Length == 0)
             {
                 //Values have not been set
                 return -1;
