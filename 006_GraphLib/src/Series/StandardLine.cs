@@ -487,6 +487,13 @@ namespace GraphLib.Series
                 new_points[BreakCnt].X = item.X;
                 new_points[BreakCnt].Y = item.Y;
                 BreakCnt++;
+
+                if (item.Interpolate == false)
+                {
+                    new_points[BreakCnt].X = item.X;
+                    new_points[BreakCnt].Y = double.NaN;
+                    BreakCnt++;
+                }
             }
 
             // The whole array is replaced rather than edited in place, so the chart receives a new
