@@ -172,11 +172,11 @@ namespace GraphLib.Series
 
         /// <summary>
         /// Recomputes only X, using the same layout as SetStepPoints, so Y stays as it was. Points
-        /// must already hold at least one point.
+        /// that are null or empty are left as they are.
         /// </summary>
         private void SetXstartPropert(double newValue)
         {
-            if (_series != null)
+            if (_series != null && _series.Points != null && _series.Points.Length > 0)
             {
                 BeginUpdate();
                 SeriesPoint[] points = _series.Points;
@@ -251,7 +251,7 @@ namespace GraphLib.Series
         /// </summary>
         private void SetXintervalProperty(double newValue)
         {
-            if (_series != null)
+            if (_series != null && _series.Points != null && _series.Points.Length > 0)
             {
                 BeginUpdate();
                 SeriesPoint[] points = _series.Points;
