@@ -1068,7 +1068,7 @@ namespace GraphLib.Marker
             };
             axy.RotateAngle = pstyle.Angle;
             axy.SizeScreenCoords = new SizeFloatXY((float)pstyle.Width, (float)pstyle.Height);
-            axy.Visible = Visible;
+            axy.Visible = force ? ((Visible) ? AxisMarkVisible : false) : Visible;
 
             switch (pstyle.Shape)
             {
