@@ -632,6 +632,9 @@ namespace GraphLib.Marker
 		{
 			if (_axismark != null)
 			{
+				this.BeginUpdate();
+				_axismark.LocationRelativeOffset = new PointFloatXY((float)newValue, (float)this.AxisMarkOffsetY);
+				this.EndUpdate();
 				this.MaintenanceAxisMark();
 			}
 		}
@@ -670,6 +673,9 @@ namespace GraphLib.Marker
 		{
 			if (_axismark != null)
 			{
+				this.BeginUpdate();
+				_axismark.LocationRelativeOffset = new PointFloatXY((float)this.AxisMarkOffsetX, (float)newValue);
+				this.EndUpdate();
 				this.MaintenanceAxisMark();
 			}
 		}
