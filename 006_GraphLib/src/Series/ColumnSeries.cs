@@ -462,6 +462,7 @@ namespace GraphLib.Series
 		internal override void RemoveFromChart(Chart chart)
 		{
 			ClearColumnSeries(chart);
+			Parent = null;
 		}
 
 		protected void ClearColumnSeries(Chart chart)
