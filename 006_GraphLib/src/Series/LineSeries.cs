@@ -444,6 +444,7 @@ namespace GraphLib.Series
             // inside one BeginUpdate/EndUpdate pair so the chart redraws only once.
             NewLineSeries(chart);
             this.SetPointsData(Points);
+            this.SetColorPointsData(ColorPoints);
             lcChart.ViewXY.PointLineSeries.Add(_series);
             lcChart.EndUpdate();
             // The coloring and shaping handler is attached only once _series exists. Dispose
