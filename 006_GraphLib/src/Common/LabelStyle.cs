@@ -217,12 +217,12 @@ namespace GraphLib.Common
         #region --- CreateInstanceCore ---
 
         /// <summary>
-        /// Freezable requires this override so Clone and CloneCurrentValue create a LabelStyle;
-        /// subclasses that add state must override it again or clones come back as the base type.
+        /// Freezable requires this override so Clone and CloneCurrentValue create an object of the
+        /// same type, subclasses included.
         /// </summary>
         protected override Freezable CreateInstanceCore()
         {
-            return new LabelStyle();
+            return (Freezable)Activator.CreateInstance(GetType(), true);
         }
 
         #endregion
