@@ -458,7 +458,7 @@ namespace GraphLib.Marker
 
         #endregion
 
-        #region "Asmx"
+        #region LightningChart integration
 
         internal override object LCObject()
         {

@@ -421,7 +421,7 @@ namespace GraphLib.Series
         }
         #endregion
 
-        #region LLCharting
+        #region LightningChart integration
         internal override object LCObject()
         {
             return _series;
