@@ -234,10 +234,9 @@ namespace GraphLib.Marker
 				BeginUpdate();
 				SetBindingToMarker1(newValue);
 				SetBindingToMarker2(newValue);
-				_marker1.MinLimit = (newValue == ZoneAxisBinding.YAxis) ? (MinMoveY()) : (MinMoveX());
-				_marker1.MaxLimit = (newValue == ZoneAxisBinding.YAxis) ? (MaxMoveY()) : (MaxMoveX());
-				SetPolygonXValuesToMarker2(ValueBegin, ValueEnd, Height);
 				EndUpdate();
+				// The move limits and the polygon follow the new binding.
+				MaintenanceLocationSize();
 			}
 		}
 
