@@ -475,6 +475,7 @@ namespace GraphLib.Series
             res.Visible = Visible;
             res.MouseInteraction = MouseInteraction;
             res.MouseHighlight = (Arction.WinForms.Charting.MouseOverHighlight)MouseHighlight;
+            res.IndividualPointColoring = IndividualPointColoring ? PointColoringTarget.PointColor : PointColoringTarget.SeriesColor;
 
             o._series = res;
         }
